@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using FlyingWindTools.FlyingWind;  
 using Microsoft.VisualBasic;
 using System.Drawing;
 using System.IO;  //for save txt
@@ -14,45 +13,7 @@ using System.IO;  //for save txt
 namespace WindowsFormsAppMenu
 {
     public partial class Form1 : Form
-    {   
-        double Tmp_p_scale;  //座標
-        string StorFNDir;  //save形式Txt
-        string StorageFileTxt;   //save形式Txt
-
-        DateTime datetime;   //時戳
-        DateTime SourceData;  //傳送參考
-        DateTime CTime_min;  //曲線X太最小值    
-        DateTime CTime_max;  //曲線X太最大值   
-        int idx;  //ID位址 
-
-        ToolStripMenuItem ToolStripMenuItemSign;  //menu
-        ToolStripMenuItem ToolStripMenuItemComm;  //menu
-        ToolStrip toolStrip1;
-        SerialPort serialPort1;
-        System.Windows.Forms.Timer timer1;
-        Button buttonOnOff;
-        ToolStripMenuItem ToolStripMenuItemLanguage;
-        TextBox textBoxOnOffStatus;
-        DataGridView dataGridView1;
-        System.Windows.Forms.Timer timer2;
-        GroupBox groupBox2;
-        Chart chart1;
-        ToolStripMenuItem ToolStripMenuItemCommStart;  //menu
-        NumericUpDown numericUpDownRd_F;
-
-        bool Check_con_OK ;
-        UInt64 RecordIdx;
-        short idx_3;
-        bool Setbtn;
-
-        //資料位址移到global全域變數後
-        //為解決CRC傳送數值問題方案
-        //將short 轉為 ushort 
-        //ushort範圍0~65535
-        static ushort[] TxdBuffer = new ushort[50] ;
-        static byte[] ReceiveData = new byte[50];
-        static short[] PamaValue_ = new short[50] ; 
-        public static float[] TempPV;
+    {
         // 傳送日期時間格式設定
         public void SendToDevice_Time_Input(UInt16 Address, UInt16 DataAddr, Int16 Value)
         {
@@ -487,6 +448,36 @@ namespace WindowsFormsAppMenu
             {   //new file
                 StreamWriter tsw = new StreamWriter(StorFNDir);
                 tsw.WriteLine(StorageFileTxt);
+                tsw.Close();
+            }
+        }
+
+        /// <summary>
+        /// SaveToTxt for device idx in multi mode: its own time base, text buffer and file.
+        /// </summary>
+        public void SaveToTxt_Multi(string file, UInt64 line, int idx)
+        {
+            if (line == 1)
+                datetime_1[idx] = DateTime.Now;
+            else
+                datetime_1[idx] = datetime_1[idx].AddSeconds((int)numericUpDownRd_F.Value);
+
+            string CurTime =
+                    datetime_1[idx].ToString("yyyy-MM-dd") + "\t" +
+                    datetime_1[idx].ToString("HH:mm:ss") + "\t" +
+                    Global.TempPV[idx].ToString() + "\t" +
+                    Global.SetTempPV_t[idx].ToString() + "\t" +
+                    Global.HrmPV[idx].ToString() + "\t" +
+                    Global.SetHrmPV_t[idx].ToString();
+            if (line == 1)
+                StorageFileTxt_M[idx] = "Date\tTime\tT.PV\tT.SV\tH.PV\tH.SV\t";
+
+            StorageFileTxt_M[idx] += "\r\n" + CurTime;
+
+            if (line % 180 == 178)
+            {
+                StreamWriter tsw = new StreamWriter(file);
+                tsw.WriteLine(StorageFileTxt_M[idx]);
                 tsw.Close();
             }
         }

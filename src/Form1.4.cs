@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 
-using WindowsFormsAppMenu.Properties;
 using Microsoft.Office.Interop.Outlook;
 using System.Data.SqlClient;
 using System.Drawing;

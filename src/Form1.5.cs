@@ -1,14 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using FlyingWindTools;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using System.IO;
 using System.Net.Mail;
 
 using Microsoft.VisualBasic;
-using Microsoft.Office.Interop.Excel;
 
 using Outlook = Microsoft.Office.Interop.Outlook;
 

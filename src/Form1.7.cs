@@ -1,5 +1,3 @@
-using FlyingWindTools;
-using FlyingWindTools.MdiTabControlLib;
 using System;
 using System.Drawing;
 using System.IO.Ports;

@@ -10,7 +10,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using System.Text;
 using Microsoft.VisualBasic;
-using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Outlook;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
@@ -428,7 +427,7 @@ namespace WindowsFormsAppMenu
             }
             else
             {
-                FileStream fs = File.Create(@"C:\US9256\makestatus.dat");
+                FileStream fs = File.Create(@"C:\\US9256\\makestatus.dat");
                 using (BinaryWriter w1 = new BinaryWriter(fs))
                 {
                     // First-run default: one device with ID 1, every other slot 0, and status 0

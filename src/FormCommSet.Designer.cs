@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+namespace WindowsFormsAppMenu
+{
+    public class FormCommSet : Form
+    {
+    }
+}
