@@ -225,7 +225,8 @@ namespace WindowsFormsAppMenu
             // bytes: for 6 registers, 17 bytes.
             rec_size = (Int16)serialPort1.BytesToRead;
             // If more than 50 bytes arrive, Read goes past the end of ReceiveData and throws.
-            serialPort1.Read(ReceiveData, 0, rec_size);
+            // Nothing is read when no reply came: Mono's Read waits for a byte even for a count of 0.
+            if (rec_size > 0) serialPort1.Read(ReceiveData, 0, rec_size);
             rev_should_size = (Int16)(5 + (number * 2));
            
             // Receive_CRCCheck is given the index of the last byte, which is length minus one, the
@@ -321,7 +322,7 @@ namespace WindowsFormsAppMenu
             SendToDevice(Global.IDNum[idx_3], 0x03, Address, number);
             Thread.Sleep(100);
             recv_size = (Int16)serialPort1.BytesToRead;
-            serialPort1.Read(ReceiveData, 0, recv_size);
+            if (recv_size > 0) serialPort1.Read(ReceiveData, 0, recv_size);
             rev_should_size = (Int16)(5 + (number * 2));
             crccheck = (Int16)(rev_should_size - 1);
 

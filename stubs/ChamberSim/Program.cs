@@ -18,7 +18,7 @@
 // - Programs: 2400 or 2403 selects the current program; 12 registers written at 2620 are held
 //   and stored as segment N of it by the next write of [1, N] to 2740 (without held data that
 //   write only selects segment N); 2600 selects the segment a read of 2620 returns; 2422 reads
-//   the current program's segment count; 2500..2515 are the current program's cycle values;
+//   the current program's segment count; 2500..2515 (cycles) are plain memory;
 //   2401/2402 copy program a to b; 2605/2606 then 2607=1 delete segment n of program p.
 // - Every write received is logged to stdout: "W id=1 fc=6 addr=2400 value=1" or
 //   "W id=1 fc=16 addr=2620 n=12 values=250,600,..." (values printed as signed 16-bit).
@@ -29,6 +29,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Threading;
 
 namespace ChamberSim
@@ -38,7 +40,6 @@ namespace ChamberSim
         public ushort[] Mem = new ushort[65536];
         public ushort[,,] Prog = new ushort[100, 100, 12];
         public int[] SegCount = new int[100];
-        public ushort[,] Cycles = new ushort[100, 16];
         public int CurProg;
         public int SelSeg;
         public ushort[] Pending;
@@ -72,7 +73,7 @@ namespace ChamberSim
             stdin.Start();
             var pv = new Timer(_ => StepPv(), null, 1000, 1000);
 
-            bool first = true;
+            bool first = true, complained = false;
             while (true)
             {
                 FileStream port;
@@ -82,10 +83,12 @@ namespace ChamberSim
                 }
                 catch (Exception ex)
                 {
-                    Console.Error.WriteLine("cannot open " + args[0] + ": " + ex.Message);
+                    if (!complained) Console.Error.WriteLine("cannot open " + args[0] + " (retrying): " + ex.Message);
+                    complained = true;
                     Thread.Sleep(500);
                     continue;
                 }
+                complained = false;
                 if (first) { Log("READY"); first = false; }
                 Serve(port);
                 try { port.Dispose(); } catch (Exception) { }
@@ -244,7 +247,6 @@ namespace ChamberSim
                 return (ushort)parts[a - 5100];
             }
             if (a == 2422) return (ushort)c.SegCount[c.CurProg];
-            if (a >= 2500 && a <= 2515) return c.Cycles[c.CurProg, a - 2500];
             if (a >= 2620 && a <= 2631) return c.Prog[c.CurProg, c.SelSeg, a - 2620];
             return c.Mem[a];
         }
@@ -270,7 +272,6 @@ namespace ChamberSim
                 int a = (addr + i) & 0xFFFF;
                 c.Mem[a] = vals[i];
                 if (a >= 2620 && a <= 2631) c.Pending[a - 2620] = vals[i];
-                if (a >= 2500 && a <= 2515) c.Cycles[c.CurProg, a - 2500] = vals[i];
                 if (a == 2422) c.SegCount[c.CurProg] = Math.Min((int)vals[i], 100);
                 if ((a == 2400 || a == 2403) && ValidProg(vals[i])) c.CurProg = vals[i];
                 if (a == 2600 && vals[i] < 100) c.SelSeg = vals[i];
@@ -315,7 +316,6 @@ namespace ChamberSim
             if (!ValidProg(from) || !ValidProg(to) || from == to) return;
             for (int s = 0; s < 100; s++)
                 for (int k = 0; k < 12; k++) c.Prog[to, s, k] = c.Prog[from, s, k];
-            for (int k = 0; k < 16; k++) c.Cycles[to, k] = c.Cycles[from, k];
             c.SegCount[to] = c.SegCount[from];
         }
 
@@ -353,6 +353,16 @@ namespace ChamberSim
         // Lines "ID REGISTER VALUE" set a register. EOF or an unreadable stdin just ends this thread.
         static void ReadStdin()
         {
+            // Started with stdin closed, Mono reuses descriptor 0 for one of its own files
+            // (mscorlib.dll); that is not input, so it is not read.
+            var buf = new byte[1024];
+            int len = readlink("/proc/self/fd/0", buf, buf.Length);
+            string t = len > 0 ? Encoding.UTF8.GetString(buf, 0, len) : "";
+            if (t.EndsWith(".dll") || t.EndsWith(".exe") || t.EndsWith(".config"))
+            {
+                Console.Error.WriteLine("stdin is closed; not reading it");
+                return;
+            }
             try
             {
                 string line;
@@ -384,6 +394,9 @@ namespace ChamberSim
                 Console.Error.WriteLine("stdin closed: " + ex.Message);
             }
         }
+
+        [DllImport("libc", SetLastError = true)]
+        static extern int readlink(string path, byte[] buf, int size);
 
         static readonly object LogSync = new object();
 

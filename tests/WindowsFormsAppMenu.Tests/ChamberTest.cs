@@ -31,6 +31,8 @@ namespace WindowsFormsAppMenu.Tests
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=COM1 pty,raw,echo=0,link=DEV")
                 { UseShellExecute = false, WorkingDirectory = Dir });
             Until(() => File.Exists("COM1") && File.Exists("DEV"), 5000);
+            foreach (string image in new[] { "Zoom_1.jpg", "Zoom_2.jpg" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, image), @"C:\US9256\圖檔\" + image);
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ChamberSim.exe");
             sim = new Process
             {
@@ -81,10 +83,16 @@ namespace WindowsFormsAppMenu.Tests
         /// <summary>Calls a handler of a form with an empty EventArgs, as its control would.</summary>
         protected static void Click(object form, string handler)
         {
+            Call(form, handler, form, EventArgs.Empty);
+        }
+
+        /// <summary>Calls a method of a form, private or public.</summary>
+        protected static object Call(object form, string method, params object[] args)
+        {
             try
             {
-                form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                    .Invoke(form, new object[] { form, EventArgs.Empty });
+                return form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                    .Invoke(form, args);
             }
             catch (TargetInvocationException e)
             {
