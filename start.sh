@@ -32,6 +32,13 @@ for _ in $(seq 50); do [ -e COM1 ] && [ -e DEV ] && break; sleep 0.1; done
 rm -f sim.in; mkfifo sim.in
 mono "$sim" ./DEV 1 2 3 <> sim.in >> sim.log 2>&1 &
 sim_pid=$!
-trap 'kill $sim_pid $socat_pid 2>/dev/null || true' EXIT
+wm_pid=
+# Signing in hands back to the main window through its Activated event, which needs a window
+# manager: on a bare X server (xvfb-run) openbox is started when it is installed.
+if ! xprop -root _NET_SUPPORTING_WM_CHECK 2>/dev/null | grep -q window && command -v openbox >/dev/null; then
+    openbox >/dev/null 2>&1 &
+    wm_pid=$!
+fi
+trap 'kill $sim_pid $socat_pid $wm_pid 2>/dev/null || true' EXIT
 
 LD_PRELOAD=$shim mono "$app"
