@@ -127,7 +127,7 @@ namespace WindowsFormsAppMenu
             this.ToolStripMenuItemManu});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
-            this.menuStrip1.Size = new System.Drawing.Size(1150, 24);
+            this.menuStrip1.Size = new System.Drawing.Size(1096, 24);
             // 
             // ToolStripMenuItemSign
             // 
@@ -258,7 +258,7 @@ namespace WindowsFormsAppMenu
             this.toolStripButton6});
             this.toolStrip1.Location = new System.Drawing.Point(0, 24);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(1150, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(1096, 25);
             this.toolStripButtonCommStart.Name = "toolStripButtonCommStart";
             this.toolStripButtonCommStart.Text = "通訊端口開啟";
             this.toolStripButtonCommStart.Click += new System.EventHandler(this.toolStripButtonCommStart_Click);
@@ -429,7 +429,7 @@ namespace WindowsFormsAppMenu
             this.groupBox2.Controls.Add(this.buttonZoom);
             this.groupBox2.Location = new System.Drawing.Point(324, 56);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(815, 710);
+            this.groupBox2.Size = new System.Drawing.Size(760, 710);
             this.groupBox2.Text = "即時曲線";
             // 
             // chart1
@@ -445,7 +445,7 @@ namespace WindowsFormsAppMenu
             this.chart1.Series.Add(new Series("Series4") { ChartArea = "ChartArea1", ChartType = SeriesChartType.FastLine, Legend = "Legend4", YAxisType = AxisType.Secondary });
             this.chart1.Location = new System.Drawing.Point(8, 44);
             this.chart1.Name = "chart1";
-            this.chart1.Size = new System.Drawing.Size(799, 500);
+            this.chart1.Size = new System.Drawing.Size(744, 500);
             // 
             // Y ranges: numericUpDownMin/Max for temperature, numericUpDown1/2 for humidity
             // 
@@ -465,13 +465,13 @@ namespace WindowsFormsAppMenu
             this.numericUpDownMax.Name = "numericUpDownMax";
             this.numericUpDownMax.Size = new System.Drawing.Size(60, 22);
             this.numericUpDownMax.ValueChanged += new System.EventHandler(this.numericUpDownMax_ValueChanged);
-            this.numericUpDown1.Location = new System.Drawing.Point(679, 18);
+            this.numericUpDown1.Location = new System.Drawing.Point(624, 18);
             this.numericUpDown1.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.numericUpDown1.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
             this.numericUpDown1.Name = "numericUpDown1";
             this.numericUpDown1.Size = new System.Drawing.Size(60, 22);
             this.numericUpDown1.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
-            this.numericUpDown2.Location = new System.Drawing.Point(743, 18);
+            this.numericUpDown2.Location = new System.Drawing.Point(688, 18);
             this.numericUpDown2.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.numericUpDown2.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
             this.numericUpDown2.Name = "numericUpDown2";
@@ -592,7 +592,7 @@ namespace WindowsFormsAppMenu
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1150, 776);
+            this.ClientSize = new System.Drawing.Size(1096, 776);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.button3);
             this.Controls.Add(this.button2);
