@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -75,6 +76,7 @@ namespace WindowsFormsAppMenu.Tests
             var f = Programming(out main);
             string[] rows = { "25.5,60,1,30,20,50,1,0,1", "-10.5,0,0,45,-5,0,0,1,0", "80,95.5,2,0,30,60,1,1,1" };
             Enter(f, 1, rows);
+            // Box k of CycleBoxes gets k + 1, so the 2500 write shows the register order.
             for (int k = 0; k < 16; k++) Field<TextBox>(f, "textBox" + CycleBoxes[k]).Text = (k + 1).ToString();
             Click(f, "buttonSend_Click");
             Click(main, "timer1_Tick");
@@ -192,7 +194,7 @@ namespace WindowsFormsAppMenu.Tests
             Assert.StartsWith("W id=1 fc=16 addr=5106 n=7 values=" + now.Year % 100 + "," + now.Month + "," + now.Day + ",",
                 Log.Last(l => l.StartsWith("W ")));
             Read(main, f);
-            Assert.StartsWith(now.ToString("yy/MM/dd"), Field<TextBox>(f, "textBoxClock").Text);
+            Assert.StartsWith(now.ToString("yy/MM/dd", CultureInfo.InvariantCulture), Field<TextBox>(f, "textBoxClock").Text);
 
             Assert.False(Field<ToolStripButton>(main, "toolStripButton6").Enabled);
             f.Close();
