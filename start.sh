@@ -35,7 +35,7 @@ sim_pid=$!
 wm_pid=
 # Signing in hands back to the main window through its Activated event, which needs a window
 # manager: on a bare X server (xvfb-run) openbox is started when it is installed.
-if ! xprop -root _NET_SUPPORTING_WM_CHECK 2>/dev/null | grep -q window && command -v openbox >/dev/null; then
+if ! xprop -root _NET_SUPPORTING_WM_CHECK 2>/dev/null | grep -q 'window id' && command -v openbox >/dev/null; then
     openbox >/dev/null 2>&1 &
     wm_pid=$!
 fi
