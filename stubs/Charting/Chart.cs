@@ -77,7 +77,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             if (xMax <= xMin) xMax = xMin + 1;
 
-            // Y limits that are NaN come from the data of the enabled series on the same axis.
+            // Y limits that are NaN come from the data of the enabled series on the same axis, widened
+            // on each side by 5% of the data's largest absolute value, so that a curve at the lowest
+            // or highest value is not lost under the clip or drawn on the border. A margin in
+            // proportion to the span would put the extremes of both axes on the same rows (T.SV 30
+            // over H.SV 65); one in proportion to the values keeps temperature and humidity apart.
             double yMin = yAxis.Minimum, yMax = yAxis.Maximum;
             if (double.IsNaN(yMin) || double.IsNaN(yMax))
             {
@@ -93,8 +97,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         hi = Math.Max(hi, y);
                     }
                 }
-                if (double.IsNaN(yMin)) yMin = lo == double.MaxValue ? 0 : lo;
-                if (double.IsNaN(yMax)) yMax = hi == double.MinValue ? 1 : hi;
+                double pad = hi >= lo ? Math.Max(Math.Abs(lo), Math.Abs(hi)) * 0.05 : 0;
+                if (double.IsNaN(yMin)) yMin = lo == double.MaxValue ? 0 : lo - pad;
+                if (double.IsNaN(yMax)) yMax = hi == double.MinValue ? 1 : hi + pad;
             }
             if (yMax <= yMin) { yMin -= 1; yMax += 1; }
 
