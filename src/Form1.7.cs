@@ -62,6 +62,33 @@ namespace WindowsFormsAppMenu
     public class Global
     {
         public static string PassWordID = "12345";
+
+        /// <summary>
+        /// IDSet.txt keeps the password as "pbkdf2:" + salt + ":" + PBKDF2-SHA256 hash, in hex, so
+        /// the file does not show it. A line without that prefix (the default, or a file written
+        /// before) is a plain password and is compared as it is.
+        /// </summary>
+        public static string HashPassword(string password)
+        {
+            byte[] salt = new byte[16];
+            using (var rng = new System.Security.Cryptography.RNGCryptoServiceProvider()) rng.GetBytes(salt);
+            return "pbkdf2:" + BitConverter.ToString(salt).Replace("-", "") + ":" + PasswordHash(password, salt);
+        }
+
+        public static bool CheckPassword(string password)
+        {
+            string[] parts = (PassWordID ?? "").Split(':');
+            if (parts.Length != 3 || parts[0] != "pbkdf2") return password == PassWordID;
+            byte[] salt = new byte[parts[1].Length / 2];
+            for (int i = 0; i < salt.Length; i++) salt[i] = Convert.ToByte(parts[1].Substring(2 * i, 2), 16);
+            return PasswordHash(password, salt) == parts[2];
+        }
+
+        private static string PasswordHash(string password, byte[] salt)
+        {
+            using (var kdf = new System.Security.Cryptography.Rfc2898DeriveBytes(password, salt, 10000, System.Security.Cryptography.HashAlgorithmName.SHA256))
+                return BitConverter.ToString(kdf.GetBytes(32)).Replace("-", "");
+        }
         public static string comPort;
         public static string Date_;
         public static string Time_;

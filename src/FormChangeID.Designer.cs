@@ -30,11 +30,11 @@ namespace WindowsFormsAppMenu
 
         private void buttonMakeSure_Click(object sender, EventArgs e)
         {
-            if (Global.PassWordID == textBoxOldCode.Text)
+            if (Global.CheckPassword(textBoxOldCode.Text))
             {
                 if (textBoxNewCode.Text == textBoxReNewCode.Text)
                 {
-                    Global.PassWordID = textBoxReNewCode.Text;
+                    Global.PassWordID = Global.HashPassword(textBoxReNewCode.Text);
                     Close();
                 }
                 else MessageBox.Show("新密碼≠重複新密碼");

@@ -29,7 +29,7 @@ namespace WindowsFormsAppMenu
 
         private void buttonSignIn_Click(object sender, EventArgs e)
         {
-            if (textBoxCode.Text == Global.PassWordID || textBoxCode.Text == "US9256")
+            if (Global.CheckPassword(textBoxCode.Text))
             {
                 if (textBoxCode.Text == "US9256") Global.ResetF = true;
                 Global.PassOK = true;//密碼是對的
