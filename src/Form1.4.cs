@@ -483,7 +483,12 @@ namespace WindowsFormsAppMenu
 
                     //01 03 14 C9 00 01 CRC (03)
                     serialPort1.PortName = Global.comPort;
-                    serialPort1.Open();
+                    try { serialPort1.Open(); }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(Global.comPort + ": " + ex.Message);
+                        return;
+                    }
 
                     TxdBuffer[0] = Global.IDNum[0];   //位置(狀態)
                     TxdBuffer[1] = 3;
@@ -620,14 +625,14 @@ namespace WindowsFormsAppMenu
                 timer1.Enabled = false;
                 timer2.Enabled = false;
                 Global.PlotStart = false;
-                // These cells are cleared again just below, so the NG mark is not kept.
-                dataGridView1.Rows[idx].Cells[1].Value = "NG";
-                dataGridView1.Rows[idx].Cells[1].Style.BackColor = Color.Red;
 
                 ToolStripMenuItemLanguage.Enabled = true;
                 ToolStripMenuItemSign.Enabled = true;
                 dataGridView1.Rows.Clear();
                 dataGridView1.Rows.Add(15);
+                // The NG mark goes on the rebuilt grid, so the stop shows.
+                dataGridView1.Rows[idx].Cells[1].Value = "NG";
+                dataGridView1.Rows[idx].Cells[1].Style.BackColor = Color.Red;
 
                 //将数据写入文件
                 StreamWriter sw=new StreamWriter(@"C:\\US9256\\Errortext.txt");

@@ -426,10 +426,18 @@ namespace WindowsFormsAppMenu
                 toolStrip1.Enabled = true;               
                 // The port name is read from Global.comPort each time the port opens, so a change
                 // made in the port settings applies at the next open; if Open throws, the
-                // checkbox, status text and tool strip have already been switched to the open
-                // state.
+                // checkbox, status text and tool strip are switched back to the closed state.
                 serialPort1.PortName = Global.comPort;
-                serialPort1.Open();
+                try { serialPort1.Open(); }
+                catch (Exception ex)
+                {
+                    ToolStripMenuItemCommStart.Checked = false;
+                    textBoxOnOffStatus.Text = "Close";
+                    toolStrip1.Enabled = false;
+                    this.Cursor = Cursors.Default;
+                    MessageBox.Show(Global.comPort + ": " + ex.Message);
+                    return;
+                }
                 // Only one of the two timers runs while the port is open, chosen by
                 // Global.DeviceStatus: 0 selects timer1, any other value selects timer2.
                 if (Global.DeviceStatus == 0)
@@ -476,11 +484,6 @@ namespace WindowsFormsAppMenu
                 timer2.Enabled = false;
                 Global.PlotStart = false;
 
-                // This marks the row at idx as NG before the grid is cleared and refilled two
-                // steps later, so the red cell does not remain once this handler returns.
-                dataGridView1.Rows[idx].Cells[1].Value = "NG";
-                dataGridView1.Rows[idx].Cells[1].Style.BackColor = System.Drawing.Color.Red;
-
                 ToolStripMenuItemComm.Enabled = true;
                 ToolStripMenuItemLanguage.Enabled = true;
                 ToolStripMenuItemSign.Enabled = true;
@@ -489,13 +492,17 @@ namespace WindowsFormsAppMenu
                 // closes, so row indexes written elsewhere must stay below 15.
                 dataGridView1.Rows.Clear();
                 dataGridView1.Rows.Add(15);
+
+                // This marks the row at idx as NG on the rebuilt grid, so the red cell remains
+                // once this handler returns.
+                dataGridView1.Rows[idx].Cells[1].Value = "NG";
+                dataGridView1.Rows[idx].Cells[1].Style.BackColor = System.Drawing.Color.Red;
             }
         }
 
         private void ToolStripMenuItemRealC_Click(object sender, EventArgs e)
         {
-            FormProgramSet MyForm3 = new FormProgramSet();
-            MyForm3.Show();
+            toolStripButton3_Click(sender, e);  // shows or hides the live curve, as Test curve does
         }
 
         //履歷清除

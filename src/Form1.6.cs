@@ -16,6 +16,7 @@ namespace WindowsFormsAppMenu
         {
             if (zoomon == true)
             {
+                if (buttonZoom.Image != null) buttonZoom.Image.Dispose();
                 buttonZoom.Image = Image.FromFile(@"C:\US9256\圖檔\Zoom_2.jpg");
                 zoomon = false;
                 // Cursor selection lets the user drag a range on the chart to zoom into it.
@@ -40,6 +41,7 @@ namespace WindowsFormsAppMenu
             {
                 // Leaving zoom mode: disable selection, undo every stacked zoom level and restore
                 // the fixed grid spacing.
+                if (buttonZoom.Image != null) buttonZoom.Image.Dispose();
                 buttonZoom.Image = Image.FromFile(@"C:\US9256\圖檔\Zoom_1.jpg");
                 zoomon = true;
 
@@ -533,9 +535,18 @@ namespace WindowsFormsAppMenu
                     textBoxOnOffStatus.Text = "Open";
                     toolStrip1.Enabled = true;
                     serialPort1.PortName = Global.comPort;
-                    // Open throws if the port is missing or busy. The UI changes above have
-                    // already been applied by then.
-                    serialPort1.Open();
+                    // Open throws if the port is missing or busy: the caption, check mark, status
+                    // and cursor set above go back and the port stays closed.
+                    try { serialPort1.Open(); }
+                    catch (Exception ex)
+                    {
+                        toolStripButtonCommStart.Text = "通訊端口開啟";
+                        ToolStripMenuItemCommStart.Checked = false;
+                        textBoxOnOffStatus.Text = "Close";
+                        this.Cursor = Cursors.Default;
+                        MessageBox.Show(Global.comPort + ": " + ex.Message);
+                        return;
+                    }
                     // timer1 serves single-device mode and timer2 multi-device mode. Only one runs
                     // at a time.
                     if (Global.DeviceStatus == 0)
@@ -578,15 +589,15 @@ namespace WindowsFormsAppMenu
                     timer1.Enabled = false;
                     timer2.Enabled = false;
                     Global.PlotStart = false;
-                    // plot stop in the status
-                    dataGridView1.Rows[idx].Cells[1].Value = "NG";
-                    dataGridView1.Rows[idx].Cells[1].Style.BackColor = Color.Red;
                     ToolStripMenuItemComm.Enabled = true;
                     ToolStripMenuItemLanguage.Enabled = true;
                     ToolStripMenuItemSign.Enabled = true;
                     // clear the table in subscroll
                     dataGridView1.Rows.Clear();
                     dataGridView1.Rows.Add(15);
+                    // plot stop in the status
+                    dataGridView1.Rows[idx].Cells[1].Value = "NG";
+                    dataGridView1.Rows[idx].Cells[1].Style.BackColor = Color.Red;
                     break;
             }
         }

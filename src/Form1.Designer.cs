@@ -200,7 +200,7 @@ namespace WindowsFormsAppMenu
             this.事件履歷ToolStripMenuItem.Text = "事件履歷";
             this.事件履歷ToolStripMenuItem.Click += new System.EventHandler(this.事件履歷ToolStripMenuItem_Click);
             this.ToolStripMenuItemRealC.Name = "ToolStripMenuItemRealC";
-            this.ToolStripMenuItemRealC.Text = "程式編輯";
+            this.ToolStripMenuItemRealC.Text = "即時曲線";
             this.ToolStripMenuItemRealC.Click += new System.EventHandler(this.ToolStripMenuItemRealC_Click);
             this.歷史曲線ToolStripMenuItem.Name = "歷史曲線ToolStripMenuItem";
             this.歷史曲線ToolStripMenuItem.Text = "歷史曲線";

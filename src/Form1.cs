@@ -237,6 +237,7 @@ namespace WindowsFormsAppMenu
 #region Check File message or Errortext
 
             //Make Warn Message
+            Directory.CreateDirectory(@"C:\\US9256\\");  // first start: the folder of every file below
             if (File.Exists(@"C:\\US9256\\Errortext.txt") == true)
             {
                 StreamReader sr = new StreamReader(@"C:\\US9256\\Errortext.txt", Encoding.UTF8);
@@ -456,7 +457,7 @@ namespace WindowsFormsAppMenu
                     }
                 }
                 Global.DeviceStatus = Global.IDNum[16];
-                Global.MaltiNum = 1;
+                Global.MaltiNum = 0;  // the loop below counts the default ID
             }
             for (byte NumIdn = 0; NumIdn < 16; NumIdn++) { Global.SaveAsF[NumIdn] = false; }
 

@@ -163,6 +163,10 @@ namespace WindowsFormsAppMenu.Tests
 
             Click(form, "toolStripButton3_Click");
             Assert.False(Field<GroupBox>(form, "groupBox2").Visible);
+            // The live-curve menu item shows it again, and opens no other window.
+            Click(form, "ToolStripMenuItemRealC_Click");
+            Assert.True(Field<GroupBox>(form, "groupBox2").Visible);
+            Assert.Null(Open<FormProgramSet>());
             using (var next = new Form1())
                 Assert.Equal(5, Field<NumericUpDown>(next, "numericUpDownRd_F").Value);
         }

@@ -109,10 +109,8 @@ namespace WindowsFormsAppMenu.Tests
         [Fact]
         public void SendAllSendsEveryProgramUpToTheLastWithSegments()
         {
-            var main = Connected();
-            Click(main, "timer1_Tick");
-            Click(main, "ToolStripMenuItemRealC_Click");
-            var f = Open<FormProgramSet>();
+            Form1 main;
+            var f = Programming(out main);
             Enter(f, 1, "30,70,1,0,0,0,0,0,0");
             Enter(f, 3, "40,80,0,30,0,0,0,0,0", "50,90,0,15,0,0,0,0,0");
             Click(f, "buttonSendAll_Click");
