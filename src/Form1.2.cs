@@ -68,8 +68,8 @@ namespace WindowsFormsAppMenu
 
             // The reply is read 100 ms after the write with a fixed length of 8. Read returns
             // whatever has arrived by then, which may be fewer bytes, and the CRC result is never
-            // acted on.
-            serialPort1.Read(ReceiveData, 0, 8);
+            // acted on. Nothing is read when no reply came, as Read would wait for ever.
+            if (serialPort1.BytesToRead > 0) serialPort1.Read(ReceiveData, 0, 8);
             if (Receive_CRCCheck(7) == 0)   //領收位置
             { }
 
@@ -134,7 +134,7 @@ namespace WindowsFormsAppMenu
             //read  response status
             for (byte i = 0; i < 10; i++)
                 ReceiveData[i] = 0;//reset data
-            serialPort1.Read(ReceiveData, 0, 8);
+            if (serialPort1.BytesToRead > 0) serialPort1.Read(ReceiveData, 0, 8);
             if (Receive_CRCCheck(7) == 0)   //領收位置
             { }
 

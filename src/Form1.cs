@@ -743,7 +743,7 @@ namespace WindowsFormsAppMenu
             // Clears the old reply bytes so leftovers from an earlier frame cannot pass the CRC
             // check by chance.
             for (byte i = 0; i < 10; i++) ReceiveData[i] = 0;
-            serialPort1.Read(ReceiveData, 0, 8);
+            if (serialPort1.BytesToRead > 0) serialPort1.Read(ReceiveData, 0, 8);  // a silent device would hold Read for ever
             if (Receive_CRCCheck(7) == 0)
             {
             }
@@ -777,7 +777,7 @@ namespace WindowsFormsAppMenu
 
             Thread.Sleep(100);
             for (byte i = 0; i < 10; i++) ReceiveData[i] = 0;
-            serialPort1.Read(ReceiveData, 0, 8);
+            if (serialPort1.BytesToRead > 0) serialPort1.Read(ReceiveData, 0, 8);  // a silent device would hold Read for ever
             if (Receive_CRCCheck(7) == 0)
             {
             }

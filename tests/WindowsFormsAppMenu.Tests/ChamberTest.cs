@@ -62,6 +62,18 @@ namespace WindowsFormsAppMenu.Tests
             Assert.True(Until(() => Log.Contains("S id=" + id + " addr=" + register + " value=" + value), 5000));
         }
 
+        /// <summary>
+        /// Switches the device off: the simulator stops while the returned stream keeps the line
+        /// open, so requests still go out and nothing answers.
+        /// </summary>
+        protected Stream PowerOff()
+        {
+            var line = new FileStream("DEV", FileMode.Open, FileAccess.ReadWrite);
+            sim.Kill();
+            sim.WaitForExit(2000);
+            return line;
+        }
+
         /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
         protected static bool Until(Func<bool> done, int ms)
         {

@@ -194,6 +194,15 @@ namespace WindowsFormsAppMenu.Tests
             Read(main, f);
             Assert.StartsWith(now.ToString("yy/MM/dd", CultureInfo.InvariantCulture), Field<TextBox>(f, "textBoxClock").Text);
 
+            // With the device switched off the write gets no reply and the program goes on; the
+            // timeout turns a wait for ever into a failure here.
+            using (PowerOff())
+            {
+                Field<System.IO.Ports.SerialPort>(main, "serialPort1").ReadTimeout = 2000;
+                Click(f, "buttonSetClock_Click");
+                Click(main, "timer1_Tick");
+            }
+
             Assert.False(Field<ToolStripButton>(main, "toolStripButton6").Enabled);
             f.Close();
             Click(main, "Form1_Activated");
